@@ -1,24 +1,16 @@
 using BSLogs;
 using BSScaleLib;
-using BSUSBScanner;
+using USBScanner;
 using Common;
-using Common.Functions;
 using Common.Label;
-using Common.Labels;
-using Common.Logging;
-using Common.Processes;
 using Common.WeightProcessors;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using HonestSign;
 using HonestSign.Controls;
-using Ionic.Zip;
 using Microsoft.Win32;
 using SimplePackingDesktop.Reports;
-using SpCommon.DB;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -28,7 +20,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using static BSCOMScanner.BSCOMScanner;
-using static BSUSBScanner.USBScanner;
 
 namespace SimplePackingDesktop.Controls
 {

@@ -1,17 +1,12 @@
 using BSCOMScanner;
 using BSLogs;
-using BSReports;
 using BSScaleLib;
-using BSSerializator;
-using BSUtils;
 using Common;
 using Common.Formula;
 using Common.WeightProcessors;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraLayout;
-using DevExpress.XtraPrinting;
-using HonestSign;
 using HonestSign.Controls;
 using Microsoft.Win32;
 using System;
@@ -79,8 +74,6 @@ namespace SimplePackingDesktop.Controls
 		private bool m_isPrintingDueWeightProcessor;
 
 		private bool m_isPause;
-
-		private IContainer components;
 
 		private LayoutControl layoutControl1;
 
@@ -497,7 +490,7 @@ namespace SimplePackingDesktop.Controls
 					m_printer = new Printer(m_project, m_isDemoMode);
 					// Registry.GetValue gives "COM0" when the value name is missing and null when
 					// the key itself is missing. The port is used only when a scanner is enabled.
-					string text = (string)Registry.GetValue("HKEY_CURRENT_USER\\LLCBSRU\\SPD", "CurrentBSScannerSerialPort", "COM0");
+					string text = (string)Registry.GetValue("HKEY_CURRENT_USER\\BRALEZA\\SPD", "CurrentBSScannerSerialPort", "COM0");
 					if (Settings.Instance.IsUseScanner)
 					{
 						m_scanner = new BSCOMScanner.BSCOMScanner(text);

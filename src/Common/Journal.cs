@@ -1,0 +1,81 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+
+namespace Common
+{
+    public enum JournalRecordStatus { Portion, CloseBox, ClosePallet, Cancel, Repeat }
+
+    public class JournalRecord
+    {
+        public DateTime Time { get; set; }
+        public JournalRecordStatus Status { get; set; }
+        public string Product { get; set; }
+        public string Operator { get; set; }
+        public decimal NetWeight { get; set; }
+        public decimal GrossWeight { get; set; }
+    }
+
+    /// <summary>
+    /// The record of operations: each holds the product, the operator and the weights of what
+    /// its status concerns, as the runtime variables give them.
+    /// </summary>
+    public class Journal
+    {
+        private readonly Project m_project;
+
+        public Journal(Project project)
+        {
+            m_project = project;
+        }
+
+        public event Action<JournalRecord> RecordAdded;
+
+        public void AddRecord(JournalRecordStatus status)
+        {
+            string suffix = status == JournalRecordStatus.CloseBox ? "Ящика" : status == JournalRecordStatus.ClosePallet ? "Паллеты" : string.Empty;
+            RecordAdded?.Invoke(new JournalRecord
+            {
+                Time = DateTime.Now,
+                Status = status,
+                Product = m_project.SelectedProduct == null ? string.Empty : (string)m_project.SelectedProduct["Name"],
+                Operator = m_project.SelectedOperator == null ? string.Empty : (string)m_project.SelectedOperator["Name"],
+                NetWeight = Weight("ВесНетто" + suffix),
+                GrossWeight = Weight("ВесБрутто" + suffix),
+            });
+        }
+
+        private decimal Weight(string name)
+        {
+            var variable = m_project.PortionVariables.FirstOrDefault(x => x.Name == name);
+            return variable == null ? 0m : Convert.ToDecimal(variable.Value);
+        }
+    }
+
+    /// <summary>Appends each record of a journal as a ';'-separated line to the operation log.</summary>
+    public class JournalWriter : IDisposable
+    {
+        private readonly string m_fileName;
+        private readonly Journal m_journal;
+
+        public JournalWriter(string fileName, Journal journal)
+        {
+            m_fileName = fileName;
+            m_journal = journal;
+            m_journal.RecordAdded += Write;
+        }
+
+        private void Write(JournalRecord record)
+        {
+            File.AppendAllText(m_fileName, string.Join(";", record.Time.ToString("dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture), record.Status,
+                record.Product, record.Operator, record.NetWeight.ToString("0.000", CultureInfo.InvariantCulture),
+                record.GrossWeight.ToString("0.000", CultureInfo.InvariantCulture)) + Environment.NewLine);
+        }
+
+        public void Dispose()
+        {
+            m_journal.RecordAdded -= Write;
+        }
+    }
+}
