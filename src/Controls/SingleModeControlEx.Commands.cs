@@ -87,11 +87,7 @@ namespace SimplePackingDesktop.Controls
                 }
             }
 
-            m_project.SelectedTara = m_project.SelectedBoxTara ?? m_project.DataSet.Tables["Containers"].AsEnumerable().FirstOrDefault(x => (int)x["Id"] == (int)m_project.SelectedProduct["IdContainerBox"]);
-
-            // The box label shows the box as it is filled, also when no portion came since a restart.
-            UpdateBoxVariables();
-            UpdateContainterVariables();
+            m_project.SelectedTara = GetContainer(m_project.SelectedBoxTara, "IdContainerBox");
 
             var cancelInfo = m_registrator.BeginCloseBox();
             m_workStatus.CurrentPallet.CloseBox();
@@ -259,14 +255,28 @@ namespace SimplePackingDesktop.Controls
         /// <summary>
         /// The tare chosen for portions, else the product's own container.
         /// </summary>
-        private DataRow GetSelectedTara()
+        private DataRow GetSelectedTara() => GetContainer(m_project.SelectedPortionTara, "IdContainer");
+
+        /// <summary>
+        /// The container chosen, else the one that the selected product names in the given column.
+        /// </summary>
+        private DataRow GetContainer(DataRow selected, string productColumn)
         {
-            if (m_project.SelectedPortionTara != null || m_project.SelectedProduct == null)
+            if (selected != null || m_project.SelectedProduct == null)
             {
-                return m_project.SelectedPortionTara;
+                return selected;
             }
 
-            return m_project.DataSet.Tables["Containers"].AsEnumerable().FirstOrDefault(x => (int)x["Id"] == (int)m_project.SelectedProduct["IdContainer"]);
+            return m_project.DataSet.Tables["Containers"].AsEnumerable().FirstOrDefault(x => (int)x["Id"] == (int)m_project.SelectedProduct[productColumn]);
+        }
+
+        /// <summary>
+        /// The gross weight that a box or pallet has once closed: an open one gets the tare that closing gives it.
+        /// </summary>
+        private decimal GrossWeightWhenClosed(decimal grossWeight, bool isClosed, DataRow selected, string productColumn)
+        {
+            var tara = isClosed ? null : GetContainer(selected, productColumn);
+            return grossWeight + (tara == null ? 0m : (decimal)tara["Weight"]);
         }
 
         private Variable GetNomenclatureVariable(string name)
@@ -305,7 +315,7 @@ namespace SimplePackingDesktop.Controls
             var box = m_workStatus?.CurrentPallet.CurrentBox;
             m_project.SetVariable("НомерЯщика", m_registrator.BoxCount + 1, VariableScope.Box);
             m_project.SetVariable("ПорцийВЯщике", m_registrator.PortionCount, VariableScope.Box);
-            m_project.SetVariable("ВесБруттоЯщика", box?.GrossWeight ?? 0m, VariableScope.Box);
+            m_project.SetVariable("ВесБруттоЯщика", box == null ? 0m : GrossWeightWhenClosed(box.GrossWeight, box.IsClosed, m_project.SelectedBoxTara, "IdContainerBox"), VariableScope.Box);
             m_project.SetVariable("ВесНеттоЯщика", box?.NetWeight ?? 0m, VariableScope.Box);
         }
 
@@ -314,7 +324,7 @@ namespace SimplePackingDesktop.Controls
             var pallet = m_workStatus?.CurrentPallet;
             m_project.SetVariable("НомерПаллеты", (m_workStatus?.Pallets.Count(x => x.IsClosed) ?? 0) + 1, VariableScope.Container);
             m_project.SetVariable("ЯщиковНаПаллете", m_registrator.BoxCount, VariableScope.Container);
-            m_project.SetVariable("ВесБруттоПаллеты", pallet?.GrossWeight ?? 0m, VariableScope.Container);
+            m_project.SetVariable("ВесБруттоПаллеты", pallet == null ? 0m : GrossWeightWhenClosed(pallet.GrossWeight, pallet.IsClosed, m_project.SelectedContainerTara, "IdContainerPallet"), VariableScope.Container);
             m_project.SetVariable("ВесНеттоПаллеты", pallet?.NetWeight ?? 0m, VariableScope.Container);
         }
 

@@ -105,7 +105,7 @@ namespace SimplePackingDesktop.Controls
             // 
             // svgImageBox1
             // 
-            this.svgImageBox1.Location = new System.Drawing.Point(930, 6);
+            this.svgImageBox1.Location = new System.Drawing.Point(880, 6);
             this.svgImageBox1.Name = "svgImageBox1";
             this.svgImageBox1.Size = new System.Drawing.Size(30, 30);
             this.svgImageBox1.Click += new System.EventHandler(this.svgImageBox1_Click);
@@ -113,9 +113,9 @@ namespace SimplePackingDesktop.Controls
             // 
             // lcDateTime
             // 
-            this.lcDateTime.Location = new System.Drawing.Point(970, 8);
+            this.lcDateTime.Location = new System.Drawing.Point(920, 8);
             this.lcDateTime.Name = "lcDateTime";
-            this.lcDateTime.Size = new System.Drawing.Size(210, 30);
+            this.lcDateTime.Size = new System.Drawing.Size(260, 30);
             this.lcDateTime.Font = new System.Drawing.Font("Tahoma", 14F, System.Drawing.FontStyle.Bold);
             this.Controls.Add(this.lcDateTime);
             // 
@@ -638,7 +638,6 @@ namespace SimplePackingDesktop.Controls
             this.groupControl5.Location = new System.Drawing.Point(720, 45);
             this.groupControl5.Name = "groupControl5";
             this.groupControl5.Size = new System.Drawing.Size(450, 700);
-            this.groupControl5.Text = "Клавиатура и этикетка";
             this.groupControl5.SizeChanged += new System.EventHandler(this.groupControl5_SizeChanged);
             this.Controls.Add(this.groupControl5);
             // 

@@ -530,6 +530,9 @@ namespace SimplePackingDesktop.Controls
 					{
 						m_workStatus.Load(m_workStatusFileName);
 					}
+					// The box and pallet variables read the work status, which exists only from here.
+					UpdateBoxVariables();
+					UpdateContainterVariables();
 					UpdateTaraLabel();
 					UpdateLabels();
 					// SessionSwitch is a static event. Each call of Initialize that reaches this

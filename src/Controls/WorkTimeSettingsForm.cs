@@ -54,7 +54,7 @@ namespace SimplePackingDesktop.Controls
 
         private ComboBox AddTaraChoice(string text, int y, DataRow selected)
         {
-            var items = new[] { new CommonItemComboBoxItem() }.Concat(m_project.DataSet.Tables["Containers"].AsEnumerable()
+            var items = new[] { new CommonItemComboBoxItem { Name = string.Empty } }.Concat(m_project.DataSet.Tables["Containers"].AsEnumerable()
                 .Select(x => new CommonItemComboBoxItem { Id = (int)x["Id"], Name = string.Format("{0} ({1:N3})", x["Name"], x["Weight"]), DataRow = x })).ToArray();
             var comboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(140, y), Size = new Size(260, 25) };
             comboBox.Items.AddRange(items);
