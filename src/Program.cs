@@ -16,6 +16,8 @@ namespace SimplePackingDesktop
         public static void Main()
         {
             BSLogs.Logger.LogFileName = () => Settings.Instance.LogFileName;
+            // Written with its defaults on first use, so that the file is there to be edited.
+            _ = WorkStatusSettings.Instance;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new MainForm());

@@ -146,6 +146,6 @@ namespace Common
     {
         public decimal MinValue { get; set; }
         public decimal MaxValue { get; set; }
-        public decimal DecimalPlaces { get; set; }
+        public int DecimalPlaces { get; set; }
     }
 }
