@@ -22,9 +22,8 @@ namespace SimplePackingDesktop.Controls
         /// </summary>
         private void RegisterPortionCommand(decimal weight)
         {
-            m_project.SelectedTara = GetSelectedTara();
             decimal grossWeight = weight;
-            decimal netWeight = grossWeight - (m_project.SelectedTara == null ? 0m : (decimal)m_project.SelectedTara["Weight"]);
+            decimal netWeight = GetNetWeight(grossWeight);
 
             if (!CheckForPoritionWeightInRange(netWeight))
             {
@@ -37,9 +36,7 @@ namespace SimplePackingDesktop.Controls
             m_workStatus.CurrentPallet.CurrentBox.AddPortion(m_lastPortion);
             m_registrator.RegisterPortion();
 
-            UpdatePortionVariables();
-            UpdateBoxVariables();
-            UpdateContainterVariables();
+            UpdateRuntimeVariables();
 
             // A failed print takes the portion back out of the box and the counters.
             if (!PrintLabelOnPortionSafe())
@@ -47,9 +44,7 @@ namespace SimplePackingDesktop.Controls
                 m_workStatus.CurrentPallet.CurrentBox.RemovePortion();
                 m_registrator.CancelPortion();
                 m_lastPortion = previousPortion;
-                UpdatePortionVariables();
-                UpdateBoxVariables();
-                UpdateContainterVariables();
+                UpdateRuntimeVariables();
                 Logger.Warning("the command was aborted due printing error");
                 return;
             }
@@ -105,9 +100,7 @@ namespace SimplePackingDesktop.Controls
             m_registrator.CommitCloseBox(cancelInfo);
             m_stateSaver?.SaveState();
 
-            UpdatePortionVariables();
-            UpdateBoxVariables();
-            UpdateContainterVariables();
+            UpdateRuntimeVariables();
             UpdateLabels();
         }
 
@@ -135,9 +128,7 @@ namespace SimplePackingDesktop.Controls
             m_lastPortion = null;
             m_stateSaver?.SaveState();
 
-            UpdatePortionVariables();
-            UpdateBoxVariables();
-            UpdateContainterVariables();
+            UpdateRuntimeVariables();
             UpdateLabels();
         }
 
@@ -197,8 +188,7 @@ namespace SimplePackingDesktop.Controls
         /// </summary>
         private bool IsWeightInProductRange(decimal grossWeight)
         {
-            var tara = GetSelectedTara();
-            decimal netWeight = grossWeight - (tara == null ? 0m : (decimal)tara["Weight"]);
+            decimal netWeight = GetNetWeight(grossWeight);
             var min = GetNomenclatureVariable("Минимальный вес");
             var max = GetNomenclatureVariable("Максимальный вес");
             return (min == null || netWeight >= Convert.ToDecimal(min.Value)) && (max == null || netWeight <= Convert.ToDecimal(max.Value));
@@ -257,6 +247,12 @@ namespace SimplePackingDesktop.Controls
         /// </summary>
         private DataRow GetSelectedTara() => GetContainer(m_project.SelectedPortionTara, "IdContainer");
 
+        private decimal GetNetWeight(decimal grossWeight)
+        {
+            var tara = GetSelectedTara();
+            return grossWeight - (tara == null ? 0m : (decimal)tara["Weight"]);
+        }
+
         /// <summary>
         /// The container chosen, else the one that the selected product names in the given column.
         /// </summary>
@@ -302,6 +298,13 @@ namespace SimplePackingDesktop.Controls
                     variable.Value = variable is NumericVariable ? Convert.ToDecimal(value) : value;
                 }
             }
+        }
+
+        private void UpdateRuntimeVariables()
+        {
+            UpdatePortionVariables();
+            UpdateBoxVariables();
+            UpdateContainterVariables();
         }
 
         private void UpdatePortionVariables()
