@@ -35,6 +35,19 @@ namespace StandIns
             m_isStopped = true;
         }
 
+        /// <summary>A line that its handler fails on is logged, and reading goes on.</summary>
+        private static void Handle(Action<string> onLine, string line)
+        {
+            try
+            {
+                onLine(line);
+            }
+            catch (Exception ex)
+            {
+                BSLogs.Logger.Error(ex, "Port line " + line);
+            }
+        }
+
         private void Run(string path, Action<string> onLine, Action<Exception> onError)
         {
             try
@@ -65,7 +78,7 @@ namespace StandIns
                         {
                             if (buffer[i] == '\n')
                             {
-                                onLine(Encoding.UTF8.GetString(line.ToArray()).Trim());
+                                Handle(onLine, Encoding.UTF8.GetString(line.ToArray()).Trim());
                                 line.Clear();
                             }
                             else if (buffer[i] != '\r')
