@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 
 namespace Common
 {
@@ -41,15 +40,9 @@ namespace Common
                 Status = status,
                 Product = m_project.SelectedProduct == null ? string.Empty : (string)m_project.SelectedProduct["Name"],
                 Operator = m_project.SelectedOperator == null ? string.Empty : (string)m_project.SelectedOperator["Name"],
-                NetWeight = Weight("ВесНетто" + suffix),
-                GrossWeight = Weight("ВесБрутто" + suffix),
+                NetWeight = m_project.GetDecimalVariable("ВесНетто" + suffix),
+                GrossWeight = m_project.GetDecimalVariable("ВесБрутто" + suffix),
             });
-        }
-
-        private decimal Weight(string name)
-        {
-            var variable = m_project.PortionVariables.FirstOrDefault(x => x.Name == name);
-            return variable == null ? 0m : Convert.ToDecimal(variable.Value);
         }
     }
 

@@ -105,6 +105,13 @@ namespace Common
         public List<Counter> SelectedProductCounters =>
             SelectedProduct != null && RuntimeProductCounters.TryGetValue((int)SelectedProduct["Id"], out var counters) ? counters : new List<Counter>();
 
+        /// <summary>A variable's value as a number, 0 while it is not set.</summary>
+        public decimal GetDecimalVariable(string name)
+        {
+            var variable = PortionVariables.FirstOrDefault(x => x.Name == name);
+            return variable == null ? 0m : Convert.ToDecimal(variable.Value);
+        }
+
         /// <summary>Sets a runtime variable, adding it on first use.</summary>
         public void SetVariable(string name, object value, VariableScope scope)
         {

@@ -40,11 +40,7 @@ namespace Common
         }
 
         /// <summary>The net weight of the last registered portion.</summary>
-        public decimal GetWeight()
-        {
-            var variable = m_project.PortionVariables.FirstOrDefault(x => x.Name == "ВесНетто");
-            return variable == null ? 0m : Convert.ToDecimal(variable.Value);
-        }
+        public decimal GetWeight() => m_project.GetDecimalVariable("ВесНетто");
 
         /// <summary>The marking code for the product's GTIN at the position of its counter СчетчикЧЗ.</summary>
         public string GetCode()
