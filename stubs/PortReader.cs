@@ -1,6 +1,6 @@
 // Part of the device stand-ins: Mono's SerialPort refuses pseudo-terminals, so a port is opened by
 // its name as a file (on Linux a serial port is a device file) and read as text lines on a
-// background thread. Only what arrives after opening is read.
+// background thread. Only what arrives after opening is read: what waits is dropped.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -66,6 +66,11 @@ namespace StandIns
                     }
                     var line = new List<byte>();
                     var buffer = new byte[256];
+                    // What waits in a terminal from before opening is dropped, up to the first read
+                    // that times out.
+                    while (stream.Read(buffer, 0, buffer.Length) > 0)
+                    {
+                    }
                     while (!m_isStopped)
                     {
                         int count = stream.Read(buffer, 0, buffer.Length);
