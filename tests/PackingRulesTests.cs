@@ -42,8 +42,8 @@ public class PackingRulesTests
         Assert.Equal(1, registrator.BoxCount);
         registrator.CommitCloseContainter(registrator.BeginClosePallet());
         Assert.Equal(0, registrator.BoxCount);
-        registrator.CancelPortion();
-        Assert.Equal(1, m_project.SelectedProductCounters[0].Value);
+        registrator.CancelPortion("Свинина");
+        Assert.Equal((-1, 2, -1), (registrator.PortionCount, m_project.SelectedProductCounters[0].Value, m_project.RuntimeProductCounters[2][0].Value));
     }
 
     private static int Fired(IWeightProcessor processor, params string[] readings)
@@ -104,16 +104,24 @@ public class PackingRulesTests
     }
 
     [Fact]
-    public void StateSaverKeepsCountersCountsAndNomenclatureValues()
+    public void StateSaverKeepsCountersCountsTaresAndNomenclatureValues()
     {
+        var containers = m_project.DataSet.Tables["Containers"].Rows;
+        m_project.SelectedBoxTara = containers[3];
         m_project.PortionCount = 3;
         m_project.BoxCount = 2;
         m_project.RuntimeProductCounters[2][1].Value = 9;
         m_project.PortionVariables[0].Value = 0.25m;
         new StateSaver(m_project, StateSaverMode.Manual).SaveState();
         var loaded = Utils.LoadProject(TestKit.Sample);
+        loaded.SelectedContainerTara = loaded.DataSet.Tables["Containers"].Rows[2];
         new StateSaver(loaded, StateSaverMode.Manual).LoadState();
         Assert.Equal((3, 2), (loaded.PortionCount, loaded.BoxCount));
+        Assert.Equal(("Пакет", null), ((string)loaded.SelectedBoxTara["Name"], loaded.SelectedContainerTara));
+        m_project.SelectedContainerTara = containers[2];
+        new StateSaver(m_project, StateSaverMode.Manual).SaveState();
+        new StateSaver(loaded, StateSaverMode.Manual).LoadState();
+        Assert.Equal("Паллета", loaded.SelectedContainerTara["Name"]);
         Assert.Equal(9, loaded.RuntimeProductCounters[2][1].Value);
         Assert.Equal(0.25m, loaded.PortionVariables[0].Value);
     }

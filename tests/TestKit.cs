@@ -72,7 +72,6 @@ internal static class TestKit
         settings.CurrentProject = Sample;
         settings.PrinterPortionId = settings.PrinterBoxId = settings.PrinterPalletId = "Label printer";
         settings.IsPrintPortionLabel = true;
-        settings.IsWithoutScale = true;
         var screen = new SingleModeControlEx();
         screen.Initialize();
         return screen;

@@ -1,4 +1,7 @@
+using BSScaleLib;
 using Common;
+using Common.WeightProcessors;
+using Microsoft.Win32;
 using SimplePackingDesktop;
 using SimplePackingDesktop.Controls;
 using System.IO;
@@ -97,16 +100,21 @@ public class WorkScreenTests
     }
 
     [Fact]
-    public void CancelRemovesTheLastPortion()
+    public void CancelTakesBackTheLastPortionsOwnProductAndWeights()
     {
         Register(1.25m);
         Register(2.02m);
+        var products = TestKit.Get<DevExpress.XtraEditors.ComboBoxEdit>(m_screen, "cbProducts");
+        products.SelectedItem = products.Properties.Items.Cast<object>().Single(x => x.ToString() == "Свинина");
         TestKit.Call(m_screen, "CancelCommand", false);
         Assert.Contains("Отменить последнюю порцию?", TestKit.Messages);
         Assert.Equal(1, Registrator.PortionCount);
         Assert.Equal(1.23m, WorkStatus.CurrentPallet.CurrentBox.NetWeight);
-        Assert.Equal(1, Program.Project.SelectedProductCounters.First().Value);
+        Assert.Equal(new[] { 1, 0 }, new[] { 1, 2 }.Select(x => Program.Project.RuntimeProductCounters[x].First().Value));
         Assert.EndsWith(";Cancel;Говядина;Иванов И.И.;2.000;2.020", Journal().Last());
+        TestKit.Call(m_screen, "CancelCommand", true);
+        Assert.Equal(new[] { 0, 0 }, new[] { 1, 2 }.Select(x => Program.Project.RuntimeProductCounters[x].First().Value));
+        Assert.EndsWith(";Cancel;Говядина;Иванов И.И.;1.230;1.250", Journal().Last());
     }
 
     [Fact]
@@ -152,6 +160,29 @@ public class WorkScreenTests
             TestKit.Messages.Skip(1));
         Assert.Equal(1, TestKit.PrintedLabels());
         Assert.Equal(1, Registrator.PortionCount);
+    }
+
+    [Fact]
+    public void APauseDropsTheWeightProcessorsPrint()
+    {
+        TestKit.Call(m_screen, "SystemEvents_SessionSwitch", null, new SessionSwitchEventArgs(SessionSwitchReason.SessionLock));
+        var processor = TestKit.Get<IWeightProcessor>(m_screen, "m_weightProcessor");
+        processor.AddWeigth(new WeightInfo { Weight = 0.9m, StableState = StableState.Stable });
+        Assert.Equal(0, Registrator.PortionCount);
+        TestKit.Call(m_screen, "SystemEvents_SessionSwitch", null, new SessionSwitchEventArgs(SessionSwitchReason.SessionUnlock));
+        processor.AddWeigth(new WeightInfo { Weight = 1.5m, StableState = StableState.Stable });
+        Assert.Equal(1, Registrator.PortionCount);
+        Assert.Equal(1, TestKit.PrintedLabels());
+    }
+
+    [Fact]
+    public void WithoutAScalePrintRegistersAPortionOfNoWeight()
+    {
+        Settings.Instance.IsWithoutScale = true;
+        TestKit.Call(m_screen, "sbttnPrint_Click", null, null);
+        Assert.Equal(1, Registrator.PortionCount);
+        Assert.Equal(1, TestKit.PrintedLabels());
+        Assert.EndsWith(";Portion;Говядина;Иванов И.И.;0.000;0.000", Journal().Single());
     }
 
     [Fact]

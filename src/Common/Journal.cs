@@ -34,14 +34,21 @@ namespace Common
         public void AddRecord(JournalRecordStatus status)
         {
             string suffix = status == JournalRecordStatus.CloseBox ? "Ящика" : status == JournalRecordStatus.ClosePallet ? "Паллеты" : string.Empty;
+            AddRecord(status, m_project.SelectedProduct == null ? string.Empty : (string)m_project.SelectedProduct["Name"],
+                m_project.GetDecimalVariable("ВесНетто" + suffix), m_project.GetDecimalVariable("ВесБрутто" + suffix));
+        }
+
+        /// <summary>A record of what is named and weighed here, such as a cancelled portion.</summary>
+        public void AddRecord(JournalRecordStatus status, string product, decimal netWeight, decimal grossWeight)
+        {
             RecordAdded?.Invoke(new JournalRecord
             {
                 Time = DateTime.Now,
                 Status = status,
-                Product = m_project.SelectedProduct == null ? string.Empty : (string)m_project.SelectedProduct["Name"],
+                Product = product,
                 Operator = m_project.SelectedOperator == null ? string.Empty : (string)m_project.SelectedOperator["Name"],
-                NetWeight = m_project.GetDecimalVariable("ВесНетто" + suffix),
-                GrossWeight = m_project.GetDecimalVariable("ВесБрутто" + suffix),
+                NetWeight = netWeight,
+                GrossWeight = grossWeight,
             });
         }
     }

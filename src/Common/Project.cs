@@ -102,8 +102,11 @@ namespace Common
         public DataRow SelectedOperator { get; set; }
 
         /// <summary>The counters of the selected product, or none.</summary>
-        public List<Counter> SelectedProductCounters =>
-            SelectedProduct != null && RuntimeProductCounters.TryGetValue((int)SelectedProduct["Id"], out var counters) ? counters : new List<Counter>();
+        public List<Counter> SelectedProductCounters => ProductCounters(SelectedProduct);
+
+        /// <summary>The counters of a product, or none.</summary>
+        public List<Counter> ProductCounters(DataRow product) =>
+            product != null && RuntimeProductCounters.TryGetValue((int)product["Id"], out var counters) ? counters : new List<Counter>();
 
         /// <summary>A variable's value as a number, 0 while it is not set.</summary>
         public decimal GetDecimalVariable(string name)

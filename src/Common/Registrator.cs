@@ -1,8 +1,12 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
 namespace Common
 {
     /// <summary>
     /// Counts the portions in the open box and the closed boxes on the open pallet, and moves the
-    /// selected product's counters with each portion. A close is begun at once and returns a
+    /// counters of each portion's product with it. A close is begun at once and returns a
     /// token, with which it is either committed or cancelled back to the counts before it.
     /// </summary>
     public class Registrator
@@ -18,14 +22,16 @@ namespace Common
 
         public int BoxCount => m_project.BoxCount;
 
-        public void RegisterPortion() => Step(1);
+        public void RegisterPortion() => Step(1, m_project.SelectedProductCounters);
 
-        public void CancelPortion() => Step(-1);
+        /// <summary>Takes back a portion of the product with the given name.</summary>
+        public void CancelPortion(string productName) =>
+            Step(-1, m_project.ProductCounters(m_project.DataSet.Tables["Products"].AsEnumerable().FirstOrDefault(x => (string)x["Name"] == productName)));
 
-        private void Step(int delta)
+        private void Step(int delta, List<Counter> counters)
         {
             m_project.PortionCount += delta;
-            m_project.SelectedProductCounters.ForEach(x => x.Value += delta);
+            counters.ForEach(x => x.Value += delta);
         }
 
         public CloseToken BeginCloseBox()

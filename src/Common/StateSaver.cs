@@ -1,5 +1,6 @@
 using SimplePackingDesktop;
 using System;
+using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -10,9 +11,9 @@ namespace Common
     public enum StateSaverMode { Manual, OnProductChanged }
 
     /// <summary>
-    /// Keeps the counters, the registrator's counts and the nomenclature variables' values of a
-    /// project in state.xml in SPDDir. In OnProductChanged mode it also saves whenever the selected
-    /// product changes. A state saved for another project is not loaded.
+    /// Keeps the counters, the registrator's counts, the box and pallet tares chosen and the
+    /// nomenclature variables' values of a project in state.xml in SPDDir. In OnProductChanged
+    /// mode it also saves whenever the selected product changes. A state saved for another project is not loaded.
     /// </summary>
     public class StateSaver
     {
@@ -35,6 +36,8 @@ namespace Common
                 new XAttribute("Project", m_project.Name),
                 new XAttribute("PortionCount", m_project.PortionCount),
                 new XAttribute("BoxCount", m_project.BoxCount),
+                m_project.SelectedBoxTara == null ? null : new XAttribute("BoxTara", m_project.SelectedBoxTara["Id"]),
+                m_project.SelectedContainerTara == null ? null : new XAttribute("ContainerTara", m_project.SelectedContainerTara["Id"]),
                 m_project.RuntimeProductCounters.SelectMany(x => x.Value.Select(y =>
                     new XElement("Counter", new XAttribute("Product", x.Key), new XAttribute("Name", y.Name), new XAttribute("Value", y.Value)))),
                 m_project.PortionVariables.Where(x => x.Scope == VariableScope.Nomenclature).Select(x =>
@@ -55,6 +58,8 @@ namespace Common
             }
             m_project.PortionCount = (int)state.Attribute("PortionCount");
             m_project.BoxCount = (int)state.Attribute("BoxCount");
+            m_project.SelectedBoxTara = GetContainer((int?)state.Attribute("BoxTara"));
+            m_project.SelectedContainerTara = GetContainer((int?)state.Attribute("ContainerTara"));
             foreach (var element in state.Elements("Counter"))
             {
                 if (m_project.RuntimeProductCounters.TryGetValue((int)element.Attribute("Product"), out var counters))
@@ -75,5 +80,9 @@ namespace Common
                 }
             }
         }
+
+        /// <summary>The container with the given Id; none for an empty choice.</summary>
+        private DataRow GetContainer(int? id) =>
+            id == null ? null : m_project.DataSet.Tables["Containers"].AsEnumerable().FirstOrDefault(x => (int)x["Id"] == id);
     }
 }

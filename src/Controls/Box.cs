@@ -82,10 +82,12 @@ namespace SimplePackingDesktop.Controls
             m_portions.Add(portion);
         }
 
-        internal void RemovePortion()
+        internal Portion RemovePortion()
         {
-            // Removes the portion added last. Throws when the box is empty.
-            m_portions.Remove(m_portions.Last());
+            // Removes the portion added last and hands it back. Throws when the box is empty.
+            var portion = m_portions.Last();
+            m_portions.Remove(portion);
+            return portion;
         }
 
         [DisplayName("Номенклатура")]

@@ -22,10 +22,12 @@ namespace SimplePackingDesktop.Controls
         /// </summary>
         private void RegisterPortionCommand(decimal weight)
         {
+            // Without a scale there is no weight: no tare is taken off and no limits are checked.
+            bool withoutScale = Settings.Instance.IsWithoutScale;
             decimal grossWeight = weight;
-            decimal netWeight = GetNetWeight(grossWeight);
+            decimal netWeight = withoutScale ? grossWeight : GetNetWeight(grossWeight);
 
-            if (!CheckForPoritionWeightInRange(netWeight))
+            if (!withoutScale && !CheckForPoritionWeightInRange(netWeight))
             {
                 Logger.Warning("the command was aborted because the weight is out of range");
                 return;
@@ -42,7 +44,7 @@ namespace SimplePackingDesktop.Controls
             if (!PrintLabelOnPortionSafe())
             {
                 m_workStatus.CurrentPallet.CurrentBox.RemovePortion();
-                m_registrator.CancelPortion();
+                m_registrator.CancelPortion(m_lastPortion.Name);
                 m_lastPortion = previousPortion;
                 UpdateRuntimeVariables();
                 Logger.Warning("the command was aborted due printing error");
@@ -122,9 +124,9 @@ namespace SimplePackingDesktop.Controls
                 return;
             }
 
-            m_journal.AddRecord(JournalRecordStatus.Cancel);
-            m_workStatus.CurrentPallet.CurrentBox.RemovePortion();
-            m_registrator.CancelPortion();
+            var portion = m_workStatus.CurrentPallet.CurrentBox.RemovePortion();
+            m_journal.AddRecord(JournalRecordStatus.Cancel, portion.Name, portion.NetWeight, portion.GrossWeight);
+            m_registrator.CancelPortion(portion.Name);
             m_lastPortion = null;
             m_stateSaver?.SaveState();
 
@@ -196,8 +198,8 @@ namespace SimplePackingDesktop.Controls
 
         private void M_weightProcessor_Print(object sender, EventArgs e)
         {
-            // Readings that arrive while a message of this print is open do not print again.
-            if (m_isPrintingDueWeightProcessor)
+            // Readings that arrive while a message of this print is open, or during a pause, do not print.
+            if (m_isPrintingDueWeightProcessor || m_isPause)
             {
                 return;
             }
