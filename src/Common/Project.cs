@@ -108,6 +108,10 @@ namespace Common
         public List<Counter> ProductCounters(DataRow product) =>
             product != null && RuntimeProductCounters.TryGetValue((int)product["Id"], out var counters) ? counters : new List<Counter>();
 
+        /// <summary>The container with the given Id, or none.</summary>
+        public DataRow GetContainer(int? id) =>
+            id == null ? null : DataSet.Tables["Containers"].AsEnumerable().FirstOrDefault(x => (int)x["Id"] == id);
+
         /// <summary>A variable's value as a number, 0 while it is not set.</summary>
         public decimal GetDecimalVariable(string name)
         {

@@ -1,6 +1,5 @@
 using SimplePackingDesktop;
 using System;
-using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -58,8 +57,8 @@ namespace Common
             }
             m_project.PortionCount = (int)state.Attribute("PortionCount");
             m_project.BoxCount = (int)state.Attribute("BoxCount");
-            m_project.SelectedBoxTara = GetContainer((int?)state.Attribute("BoxTara"));
-            m_project.SelectedContainerTara = GetContainer((int?)state.Attribute("ContainerTara"));
+            m_project.SelectedBoxTara = m_project.GetContainer((int?)state.Attribute("BoxTara"));
+            m_project.SelectedContainerTara = m_project.GetContainer((int?)state.Attribute("ContainerTara"));
             foreach (var element in state.Elements("Counter"))
             {
                 if (m_project.RuntimeProductCounters.TryGetValue((int)element.Attribute("Product"), out var counters))
@@ -80,9 +79,5 @@ namespace Common
                 }
             }
         }
-
-        /// <summary>The container with the given Id; none for an empty choice.</summary>
-        private DataRow GetContainer(int? id) =>
-            id == null ? null : m_project.DataSet.Tables["Containers"].AsEnumerable().FirstOrDefault(x => (int)x["Id"] == id);
     }
 }
