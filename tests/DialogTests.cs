@@ -30,6 +30,19 @@ public class DialogTests
     }
 
     [Fact]
+    public void TheVariablesEditorOpensOnANegativeValue()
+    {
+        var variable = new NumericVariable { Name = "Поправка", Value = -1.5m, MinValue = -5m, MaxValue = 5m, DecimalPlaces = 1 };
+        using (var form = new VariablesEditForm(new[] { variable }))
+        {
+            form.Show();
+            var control = TestKit.Get<Panel>(form, "panel1").Controls.OfType<VariableEditControl>().Single();
+            Assert.Equal(-1.5m, TestKit.Get<NumericUpDown>(control, "nudValue").Value);
+            Assert.Equal(-1.5m, variable.Value);
+        }
+    }
+
+    [Fact]
     public void APluButtonRaisesItsProduct()
     {
         var project = Utils.LoadProject(TestKit.Sample);

@@ -100,6 +100,30 @@ public class WorkScreenTests
     }
 
     [Fact]
+    public void AFailedPackingSlipLeavesThePalletOpen()
+    {
+        WorkStatusSettings.Instance.IsAutomaticallyPrintsAPackingSlipOnThePallet = true;
+        WorkStatusSettings.Instance.PrinterName = "none";
+        Register(1.25m);
+        TestKit.Call(m_screen, "CloseBoxCommand", true);
+        TestKit.Call(m_screen, "ClosePalletCommand", true);
+        Assert.Equal("Принтер none не найден", TestKit.Messages.Last());
+        Assert.Equal(1, Registrator.BoxCount);
+        Assert.Equal(2, TestKit.PrintedLabels());
+    }
+
+    [Fact]
+    public void APalletClosesWithoutAPalletContainerOnTheProduct()
+    {
+        Program.Project.SelectedProduct["IdContainerPallet"] = System.DBNull.Value;
+        Register(1.25m);
+        TestKit.Call(m_screen, "CloseBoxCommand", true);
+        TestKit.Call(m_screen, "ClosePalletCommand", true);
+        Assert.Equal(0, Registrator.BoxCount);
+        Assert.EndsWith(";ClosePallet;Говядина;Иванов И.И.;1.230;1.750", Journal().Last());
+    }
+
+    [Fact]
     public void CancelTakesBackTheLastPortionsOwnProductAndWeights()
     {
         Register(1.25m);

@@ -225,8 +225,6 @@ namespace SimplePackingDesktop.Controls
 			// through the scanner conflict check.
 			cbPorts.SelectedItem = SerialPort.GetPortNames().FirstOrDefault((string p) => p == Settings.Instance.ScalePort);
 			checkBox3.Checked = Settings.Instance.IsUsedPLUKeyboard;
-			// This call clears m_isLoading on exit, so every step after it runs with the port
-			// handlers active.
 			PLUKeyboardRefreash();
 			checkBox2.Checked = Settings.Instance.IsUseScanner;
 			USBDevicesRefresh();
@@ -333,11 +331,13 @@ namespace SimplePackingDesktop.Controls
 			openFileDialog.Filter = "SimplePacking project (*.spb)|*.spb;";
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
+				// With a project already loaded the check tells the user that the chosen one opens
+				// after a restart; it is stored below either way, and the path box shows it.
 				if (ChecksWhenLoadingTheProjectClass.Check())
 				{
-					tbProjectFilePath.Text = openFileDialog.FileName;
 					Settings.Instance.CurrentProject = openFileDialog.FileName;
 				}
+				tbProjectFilePath.Text = openFileDialog.FileName;
 				if (File.Exists(Settings.Instance.MagazinFileName))
 				{
 					File.Delete(Settings.Instance.MagazinFileName);
@@ -645,16 +645,18 @@ namespace SimplePackingDesktop.Controls
 
 		/// <summary>
 		/// Reloading the DataSource may raise SelectedIndexChanged. The flag keeps that from
-		/// overwriting the saved keyboard before the saved one is reselected. A missing device
-		/// leaves the selection empty.
+		/// overwriting the saved keyboard before the saved one is reselected, and is then put back
+		/// as it was, so that a refresh during Initialize keeps the loading flag set. A missing
+		/// device leaves the selection empty.
 		/// </summary>
 		private void PLUKeyboardRefreash()
 		{
 			List<USBDeviceItem> devs = USBScanner.USBScanner.GetUSBDevices();
+			bool isLoading = m_isLoading;
 			m_isLoading = true;
 			cbPluKeyboard.DataSource = devs;
 			cbPluKeyboard.SelectedItem = devs.FirstOrDefault((USBDeviceItem x) => x.ID == Settings.Instance.PLUKeyboard);
-			m_isLoading = false;
+			m_isLoading = isLoading;
 		}
 
 		private void checkBox3_CheckedChanged(object sender, EventArgs e)
@@ -665,13 +667,15 @@ namespace SimplePackingDesktop.Controls
 
 		/// <summary>
 		/// The probe treats only a weight above zero as a hit, so the user must load the scale
-		/// first.
+		/// first. The button is disabled while a search runs, so that only one runs at a time.
 		/// </summary>
 		private async void sbttnScaleAutodetect_ClickAsync(object sender, EventArgs e)
 		{
 			if (DevExpress.XtraEditors.XtraMessageBox.Show(this, "Разместите груз на весах, чтобы значение веса было более 0 и нажмите Ок", "Настройки", MessageBoxButtons.OK, MessageBoxIcon.Asterisk) == DialogResult.OK)
 			{
+				sbttnScaleAutodetect.Enabled = false;
 				await ScaleAutodetectAsync();
+				sbttnScaleAutodetect.Enabled = !Settings.Instance.IsWithoutScale;
 			}
 		}
 

@@ -68,7 +68,7 @@ namespace SimplePackingDesktop.Controls
                 // The pallet closes with the tare chosen for the container, or else the pallet
                 // container linked to the selected product by IdContainerPallet; if neither
                 // exists, SelectedTara becomes null.
-                m_project.SelectedTara = m_project.SelectedContainerTara ?? m_project.DataSet.Tables["Containers"].AsEnumerable().FirstOrDefault(x => (int)x["Id"] == (int)m_project.SelectedProduct["IdContainerPallet"]);
+                m_project.SelectedTara = m_project.SelectedContainerTara ?? m_project.DataSet.Tables["Containers"].AsEnumerable().FirstOrDefault(x => (int)x["Id"] == m_project.SelectedProduct["IdContainerPallet"] as int?);
             }
 
             // Opens the pallet close as a pending operation; the returned token lets the
@@ -79,38 +79,50 @@ namespace SimplePackingDesktop.Controls
             // Выводим палетный лист
             if (WorkStatusSettings.Instance.IsAutomaticallyPrintsAPackingSlipOnThePallet)
             {
-                var mockData = new List<Pallet>();
-                mockData.Add(m_workStatus.CurrentPallet);
-
-                // 0 and 1 select one of two report layouts; any other value prints no packing
-                // slip, while the pallet still closes.
-                if (WorkStatusSettings.Instance.PalletTemplate == 0)
+                // A packing slip that fails to print cancels the pending close, as a failed
+                // pallet label does.
+                try
                 {
-                    ReportPrintTool printTool = new ReportPrintTool(new SimplePackingDesktop.Reports.PalletReport()
-                    {
-                        DataSource = mockData,
-                    }, false);
-                    printTool.PrinterSettings.PrinterName = WorkStatusSettings.Instance.PrinterName;
-                    // The copy count is narrowed to short, so values above 32767 wrap.
-                    printTool.PrinterSettings.Copies = (short)WorkStatusSettings.Instance.CountCopiesOnThePallet;
-                    printTool.Print();
+                    var mockData = new List<Pallet>();
+                    mockData.Add(m_workStatus.CurrentPallet);
 
+                    // 0 and 1 select one of two report layouts; any other value prints no packing
+                    // slip, while the pallet still closes.
+                    if (WorkStatusSettings.Instance.PalletTemplate == 0)
+                    {
+                        ReportPrintTool printTool = new ReportPrintTool(new SimplePackingDesktop.Reports.PalletReport()
+                        {
+                            DataSource = mockData,
+                        }, false);
+                        printTool.PrinterSettings.PrinterName = WorkStatusSettings.Instance.PrinterName;
+                        // The copy count is narrowed to short, so values above 32767 wrap.
+                        printTool.PrinterSettings.Copies = (short)WorkStatusSettings.Instance.CountCopiesOnThePallet;
+                        printTool.Print();
+
+                    }
+                    else if (WorkStatusSettings.Instance.PalletTemplate == 1)
+                    {
+                        var report = new SimplePackingDesktop.Reports.PalletReport1
+                        {
+                            DataSource = mockData,
+                        };
+                        // Assumes the current pallet has at least one box and the first box has at
+                        // least one product; an empty list throws here and the close is cancelled. The
+                        // earlier BoxCount check covers the registrator's count, not this list.
+                        report.Parameters["Product"].Value = m_workStatus.CurrentPallet.Boxes[0].Products[0].Name;
+
+                        ReportPrintTool printTool = new ReportPrintTool(report, false);
+                        printTool.PrinterSettings.PrinterName = WorkStatusSettings.Instance.PrinterName;
+                        printTool.PrinterSettings.Copies = (short)WorkStatusSettings.Instance.CountCopiesOnThePallet;
+                        printTool.Print();
+                    }
                 }
-                else if (WorkStatusSettings.Instance.PalletTemplate == 1)
+                catch (Exception exc)
                 {
-                    var report = new SimplePackingDesktop.Reports.PalletReport1
-                    {
-                        DataSource = mockData,
-                    };
-                    // Assumes the current pallet has at least one box and the first box has at
-                    // least one product, because an empty list throws here. The earlier BoxCount
-                    // check covers the registrator's count, not this list.
-                    report.Parameters["Product"].Value = m_workStatus.CurrentPallet.Boxes[0].Products[0].Name;
-
-                    ReportPrintTool printTool = new ReportPrintTool(report, false);
-                    printTool.PrinterSettings.PrinterName = WorkStatusSettings.Instance.PrinterName;
-                    printTool.PrinterSettings.Copies = (short)WorkStatusSettings.Instance.CountCopiesOnThePallet;
-                    printTool.Print();
+                    Logger.Error(exc);
+                    XtraMessageBox.Show(exc.Message, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    m_registrator.Cancel(cancelInfo);
+                    return;
                 }
              }
 
@@ -149,6 +161,7 @@ namespace SimplePackingDesktop.Controls
             var result = false;
             try
             {
+                MarkingLogRecord logRecord = null;
                 var label = GetLabel(labelTemplateType);
                 var labelItems = label.Items.Where(x => x is BarcodeLabel).ToList();
 
@@ -186,7 +199,7 @@ namespace SimplePackingDesktop.Controls
 
                                 
 
-                                var logRecord = new MarkingLogRecord
+                                logRecord = new MarkingLogRecord
                                 {
                                     GTIN = gtin,
                                     DateTime = System.DateTime.Now,
@@ -194,10 +207,6 @@ namespace SimplePackingDesktop.Controls
                                     IsWeight = code.Contains("\u001D3103") ? true : false,
                                     SequenceNumber = (int)seqNum                                   
                                 };
-
-                                // The record is added before the label is printed, so a print that
-                                // then fails still leaves this record in the collection.
-                                Program.HonestSign.MarkingLogRecordCollection.Add(logRecord);
                             }
                         }
                     }
@@ -207,9 +216,15 @@ namespace SimplePackingDesktop.Controls
                 // slider; an empty path or a missing file only skips the preview.
                 var labelPath = m_printer.Print(label, repeats);
 
+                // The record is added once the label is printed, so a failed print logs no code.
+                if (logRecord != null)
+                {
+                    Program.HonestSign.MarkingLogRecordCollection.Add(logRecord);
+                }
+
                 // Caps the preview history: once 64 images accumulate, the slider is emptied
-                // before the next one is added. The cleared images are not disposed here.
-                if (imageSlider1.Images.Count == 64) { imageSlider1.Images.Clear();}
+                // before the next one is added, and the cleared images are disposed.
+                if (imageSlider1.Images.Count == 64) { foreach (Image img in imageSlider1.Images) { img.Dispose(); } imageSlider1.Images.Clear();}
 
                 if (!string.IsNullOrWhiteSpace(labelPath) && File.Exists(labelPath))
                 {
@@ -257,10 +272,8 @@ namespace SimplePackingDesktop.Controls
              * имя которого содержит postfix
              */
             if (m_project.SelectedProduct == null) { throw new ConstraintException("Номенклатура не выбрана!"); }
-            // Both conditions must hold, so an empty list with a stale selection, or a filled list
-            // with nothing selected, falls through to the cast below; with no selection that cast
-            // yields null and the next call throws.
-            if (cbTemplates.Properties.Items.Count == 0 && cbTemplates.SelectedItem == null) { throw new ConstraintException("У выбранного типа номенклатуры нет привязанных шаблонов этикетки!"); }
+            // An empty list, or a list with nothing selected, has no template to print with.
+            if (cbTemplates.Properties.Items.Count == 0 || cbTemplates.SelectedItem == null) { throw new ConstraintException("У выбранного типа номенклатуры нет привязанных шаблонов этикетки!"); }
 
             // The first layout whose name contains the postfix wins, so a name like
             // "container_box" would also match "box"; layout order in the template therefore
@@ -339,9 +352,8 @@ namespace SimplePackingDesktop.Controls
                     isResult = false;
                 }
             }
-            // Any miss in this branch hides all three texts, even when the count branch above
-            // filled them. So a count-only setup, where this column is absent, never shows its
-            // counts.
+            // A miss in this branch hides the three texts unless the count branch above filled
+            // them, so a count-only setup still shows its counts.
             if (m_project.ProjectSettings.BoxEnabled && m_project.DataSet.Tables["Products"].Columns.Contains("SPPortionWeightField"))
             {
                 //Ищем локальные номенклатурные переменные
@@ -371,7 +383,7 @@ namespace SimplePackingDesktop.Controls
                 isResult = false;
             }
 
-            lblBoxInfo_Required.Visible = lblBoxInfo_Remains.Visible = lblBoxInfo_Done.Visible = isResult;
+            lblBoxInfo_Required.Visible = lblBoxInfo_Remains.Visible = lblBoxInfo_Done.Visible = isResult || portionCount > 0;
         }
 
 
@@ -415,7 +427,7 @@ namespace SimplePackingDesktop.Controls
                 }
             }
             // Same precedence and hiding rule as for boxes: weight overrides count, and a missing
-            // weight column hides the pallet progress texts altogether.
+            // weight column hides the pallet progress texts unless the box count filled them.
             if (m_project.ProjectSettings.BoxEnabled && m_project.DataSet.Tables["Products"].Columns.Contains("SPBoxWeightField"))
             {
                 //Ищем локальные номенклатурные переменные
@@ -445,7 +457,7 @@ namespace SimplePackingDesktop.Controls
                 isResult = false;
             }
 
-            lblPalletInfo_Required.Visible = lblPalletInfo_Remains.Visible = lblPalletInfo_Done.Visible = isResult;
+            lblPalletInfo_Required.Visible = lblPalletInfo_Remains.Visible = lblPalletInfo_Done.Visible = isResult || boxCount > 0;
         }
 
         private bool PrintLabelOnPortionSafe()
@@ -830,13 +842,14 @@ namespace SimplePackingDesktop.Controls
                     FormBorderStyle = System.Windows.Forms.FormBorderStyle.None
                 };
                 PictureBox pictureBox = new PictureBox();
-                // The preview shows the slider's own image instance; the form is not disposed
-                // here, and disposing its picture box would also dispose that shared image.
+                // The preview shows the slider's own image instance; disposing the form and its
+                // picture box once it is closed leaves that image alone.
                 pictureBox.Image = image;
                 pictureBox.Dock = System.Windows.Forms.DockStyle.Fill;
                 form.Controls.Add(pictureBox);
                 pictureBox.Click += XtraDialogForm_Click;
                 form.ShowDialog();
+                form.Dispose();
             }
         }
 

@@ -265,7 +265,7 @@ namespace SimplePackingDesktop.Controls
                 return selected;
             }
 
-            return m_project.GetContainer((int)m_project.SelectedProduct[productColumn]);
+            return m_project.GetContainer(m_project.SelectedProduct[productColumn] as int?);
         }
 
         /// <summary>

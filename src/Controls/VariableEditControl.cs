@@ -30,9 +30,10 @@ namespace SimplePackingDesktop.Controls
             m_variable = variable;
 
             lblName.Text = m_variable.Name;
-            // Value is set before the range is narrowed, so it must lie within the designer range
-            // of 0 to 1000000000. Narrowing Minimum and Maximum afterwards pulls Value into the
-            // variable's own range.
+            // The range is opened wide so that any value can be set. Narrowing Minimum and Maximum
+            // afterwards pulls Value into the variable's own range.
+            nudValue.Minimum = decimal.MinValue;
+            nudValue.Maximum = decimal.MaxValue;
             nudValue.Value = (decimal)m_variable.Value;
             nudValue.Minimum = ((NumericVariable)m_variable).MinValue;
             nudValue.Maximum = ((NumericVariable)m_variable).MaxValue;
