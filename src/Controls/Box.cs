@@ -57,7 +57,7 @@ namespace SimplePackingDesktop.Controls
         {
             if (m_project.SelectedBoxTara == null)
             {
-                var row = m_project.DataSet.Tables["Containers"].AsEnumerable().FirstOrDefault(x => (int)x["Id"] == m_project.SelectedProduct["IdContainerBox"] as int?);
+                var row = m_project.GetContainer(m_project.SelectedProduct["IdContainerBox"] as int?);
 
                 if (row != null)
                 {

@@ -112,7 +112,7 @@ namespace SimplePackingDesktop.Controls
         {
             if (m_project.SelectedContainerTara == null)
             {
-                var row = m_project.DataSet.Tables["Containers"].AsEnumerable().FirstOrDefault(x => (int)x["Id"] == m_project.SelectedProduct["IdContainerPallet"] as int?);
+                var row = m_project.GetContainer(m_project.SelectedProduct["IdContainerPallet"] as int?);
 
                 if (row != null)
                 {

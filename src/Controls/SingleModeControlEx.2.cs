@@ -68,7 +68,7 @@ namespace SimplePackingDesktop.Controls
                 // The pallet closes with the tare chosen for the container, or else the pallet
                 // container linked to the selected product by IdContainerPallet; if neither
                 // exists, SelectedTara becomes null.
-                m_project.SelectedTara = m_project.SelectedContainerTara ?? m_project.DataSet.Tables["Containers"].AsEnumerable().FirstOrDefault(x => (int)x["Id"] == m_project.SelectedProduct["IdContainerPallet"] as int?);
+                m_project.SelectedTara = GetContainer(m_project.SelectedContainerTara, "IdContainerPallet");
             }
 
             // Opens the pallet close as a pending operation; the returned token lets the
